@@ -28,7 +28,10 @@ namespace TorviZa
         public static void grep(String fileName, String pattern, int groupId)
         {
             String text = IO.fileToText(fileName);
-            matches(text, pattern, groupId);
+            foreach (String found in matches(text, pattern, groupId))
+            {
+                Console.WriteLine(found);
+            }
         }
  
     }
