@@ -279,9 +279,16 @@ namespace TorviZa
                 next(OP2);
                 parseExp1();
             }
-      
+            if (isNext(OP1))
+            {
+                next(OP1);
+            }
 
-            pop("EXP");
+            // Only an assignment's parseExp leaves an EXP open here; a call or ++/-- opens none.
+            if (stack.Peek().type.Equals("EXP"))
+            {
+                pop("EXP");
+            }
             pop("STMT");
         }
 
@@ -395,8 +402,10 @@ namespace TorviZa
             // A BEXP is exactly one comparison: expression, one operator from BOP, expression.
             push("BEXP");
             parseExp();
+            pop("EXP");
             next(BOP);
             parseExp();
+            pop("EXP");
             pop("BEXP");
         }
     }

@@ -1210,9 +1210,8 @@ namespace TorviZa
                 else // ++ or --
                 {
                     String op = node.childs[1].value;
-                    // The stored value must be a boxed int. Unboxing a boxed double or any other
-                    // type as int throws InvalidCastException.
-                    int id = (int)symbolTable[str];
+                    // The stored value must be a boxed double, as every number a script holds is.
+                    double id = (double)symbolTable[str];
                     if (op.Equals("++")) id++;
                     else if (op.Equals("--")) id--;
                     else Error.error("OP1 = " + op + " is not a valid operator !");
@@ -1278,9 +1277,8 @@ namespace TorviZa
                     return o2_0;
                 }
 
-                // q moves later operator and operand positions one place right for each sin or cos
-                // met. The function's argument node sits after the function name and is used up
-                // here.
+                // q moves later operator and operand positions three places right for each sin or
+                // cos met: "(", the argument and ")" follow the function name and are used up here.
                 int q = 0;
                 // Within one node, operators are applied strictly left to right as they appear, so
                 // any precedence must come from the tree's nesting. For example, the children 2,
@@ -1295,28 +1293,28 @@ namespace TorviZa
                     Tree t = node.childs[2 * j + 2 + q];
                     if (t.type == "(" || t.type == ")")
                     {
-                        if ((2 * j + 3) >= node.childs.Count)//判定陣列溢位
+                        if ((2 * j + 3 + q) >= node.childs.Count)//判定陣列溢位
                         {
                             return d2;
                         }
-                        t = node.childs[2 * j + 3];
+                        t = node.childs[2 * j + 3 + q];
                         j++;                
                     }
                     double o2 = 0;
                     //------------Sin or Cos
                     if (t.value == "sin")
                     {
-                        Tree t4 = node.childs[2 * j + 3];//Positin of right ()
+                        Tree t4 = node.childs[2 * j + 4 + q];//Position of the argument inside ()
                         double o4 = (double)run(t4);
                         o2 = Math.Sin((o4) * 3.14 / 180);
-                        q++;
+                        q += 3;
                     }
                     else if (t.value == "cos" )
                     {
-                        Tree t3 = node.childs[2 * j + 3];//Positin of right ()
+                        Tree t3 = node.childs[2 * j + 4 + q];//Position of the argument inside ()
                         double o3 = (double)run(t3);
                         o2 = Math.Cos((o3) * 3.14 / 180);
-                        q ++;
+                        q += 3;
                     }
                     //------------End of Sin or Cos
                     else

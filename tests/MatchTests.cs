@@ -61,11 +61,8 @@ namespace TorviZa.Tests
         private static
         String match(String catalogue)
         {
-            GlobalVariable.CB_7DEVICE = 0;
-            GlobalVariable.SYMBOL = new String[][] { new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" } };
-            GlobalVariable.VALUE_AfterUnit = new String[][] { new String[] { "0.001", "1", "3000", "0.1", "0.1", "1", "2" } };
-            Interpreter interpreter = new Interpreter(new C3Parser("").parse());
-            interpreter.run();
+            Interpreter interpreter = Start.script("", new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" },
+                new String[] { "0.001", "1", "3000", "0.1", "0.1", "1", "2" });
             Program.loadCatalogue(Start.write(catalogue));
             interpreter.match(new MotorSeries().parse());
             return GlobalVariable.INTERPRETER_VALUE_MATCHPROCESS;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace TorviZa.Tests
@@ -10,13 +9,9 @@ namespace TorviZa.Tests
         public void GrepPrintsTheChosenGroupOfEveryMatchALine()
         {
             String file = Start.write("mV = 1500\ntA = 0.1\nnote\ntD = 0.2\n");
-            TextWriter outs = Console.Out;
-            StringWriter printed = new StringWriter();
-            Console.SetOut(printed);
-            Regexp.grep(file, "(\\w+) = ([\\d.]+)", 2);
-            Console.SetOut(outs);
+            String printed = Start.printed(() => Regexp.grep(file, "(\\w+) = ([\\d.]+)", 2));
 
-            Assert.Equal("1500\n0.1\n0.2\n", printed.ToString().Replace("\r\n", "\n"));
+            Assert.Equal("1500\n0.1\n0.2\n", printed);
         }
     }
 }

@@ -18,18 +18,42 @@ namespace TorviZa.Tests
         public static
         int run(out String output, params String[] args)
         {
+            // Already UTF-8, so Main keeps the writer that printed sets.
+            Console.OutputEncoding = new UTF8Encoding(false);
+            int code = 0;
+            output = printed(() => code = Program.Main(args));
+            return code;
+        }
+
+        /// <summary>
+        /// What the action writes to the console, standard output and error together.
+        /// </summary>
+        public static
+        String printed(Action action)
+        {
             TextWriter outs = Console.Out;
             TextWriter errs = Console.Error;
-            // Already UTF-8, so Main keeps the writer set below.
-            Console.OutputEncoding = new UTF8Encoding(false);
             StringWriter printed = new StringWriter();
             Console.SetOut(printed);
             Console.SetError(printed);
-            int code = Program.Main(args);
+            action();
             Console.SetOut(outs);
             Console.SetError(errs);
-            output = printed.ToString();
-            return code;
+            return printed.ToString();
+        }
+
+        /// <summary>
+        /// Runs a script through C3Parser and Interpreter.run as mechanism 0 with these parameters.
+        /// </summary>
+        public static
+        Interpreter script(String text, String[] symbols, String[] values)
+        {
+            GlobalVariable.CB_7DEVICE = 0;
+            GlobalVariable.SYMBOL = new String[][] { symbols };
+            GlobalVariable.VALUE_AfterUnit = new String[][] { values };
+            Interpreter interpreter = new Interpreter(new C3Parser(text).parse());
+            interpreter.run();
+            return interpreter;
         }
 
         public static
