@@ -128,6 +128,7 @@ namespace TorviZa
             {
                 foreach (SeriesTree s_tree1 in SeriesTree.childs)
                 {
+                    CarryResultPara2thisCount = 0;
                     foreach (SeriesTree seriesTree1 in s_tree1.childs)
                     {
                         str_MatchProcessText += "--------------------------------------------------------\n";
@@ -358,8 +359,8 @@ namespace TorviZa
                         else
                             str_MatchProcessText += seriesTree1.series + "\n";
 
-                        // The counter is not reset in this method, so starting from 0 only the
-                        // first model visited adds a row to the table.
+                        // The counter is reset per group, so each group adds one row to the table:
+                        // its first model.
                         if (CarryResultPara2thisCount <= 0)
                         {
                             CarryResultPara2this(seriesTree1);
@@ -373,6 +374,7 @@ namespace TorviZa
             {
                 foreach (SeriesTree s_tree1 in SeriesTree.childs)
                 {
+                    CarryResultPara2thisCount = 0;
                     foreach (SeriesTree seriesTree1 in s_tree1.childs)
                     {
                         str_MatchProcessText += "--------------------------------------------------------\n";

@@ -8,9 +8,10 @@ namespace TorviZa
         public static
         List<String> scan(String text)
         {
-            // Alternatives, in order: quoted string, signed number, identifier, operator run, any
-            // other single non-space character.
-            return Regexp.matches(text, "\".*?\"|([+-]?\\d+(\\.\\d+)?)|([a-zA-Z]\\w*)|([\\+\\-\\*/<=>!]+)|([^\\s])", 0);
+            // Alternatives, in order: quoted string, number (its sign is taken only when no
+            // identifier, number or ")" comes before it, so "m-1" is m, "-", 1), identifier,
+            // operator run, any other single non-space character.
+            return Regexp.matches(text, "\".*?\"|(((?<![\\w)]\\s*)[+-])?\\d+(\\.\\d+)?)|([a-zA-Z]\\w*)|([\\+\\-\\*/<=>!]+)|([^\\s])", 0);
         }
     }
 }

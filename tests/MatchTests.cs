@@ -86,6 +86,22 @@ namespace TorviZa.Tests
         }
 
         [Fact]
+        public void CapacityCheckOfSeveralRangesAddsTheFirstModelOfEachRange()
+        {
+            Interpreter interpreter = Start.script("", new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" },
+                new String[] { "0.001", "1", "3000", "0.1", "0.1", "1", "2" });
+            Program.loadCatalogue(Start.write("SDE A 100 0.001 10 30 5000 0.9 100 100\n"
+                + "SDE B 100 0.001 10 30 5000 0.9 100 100\n"
+                + "SDP C 100 0.001 10 30 5000 0.9 100 100\n"
+                + "SDH D 100 0.001 10 30 5000 0.9 100 100\n"
+                + "SDA E 100 0.001 10 30 5000 0.9 100 100\n"));
+
+            interpreter.SetCapacityMatch(new MotorSeries().parse());
+
+            Assert.Equal(new String[] { "A", "C", "D", "E" }, GlobalVariable.MATCH_RESULT[0]);
+        }
+
+        [Fact]
         public void MaxReturnsTheSignedValueOfLargestSize()
         {
             Assert.Equal(-5, new Interpreter(null).Max(3, -5, 4));

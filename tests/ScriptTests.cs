@@ -40,5 +40,13 @@ namespace TorviZa.Tests
 
             Assert.Equal("\nc=2+3*4=20", GlobalVariable.INTERPRETER_VALUE);
         }
+
+        [Fact]
+        public void MinusAfterAnOperandSubtractsAndElsewhereSignsTheNumber()
+        {
+            Start.script("d = m-1;\ne = (m)-1 * -2;", new String[] { "m" }, new String[] { "5" });
+
+            Assert.Equal("\nd=m-1=4\ne=(m)-1*-2=-8", GlobalVariable.INTERPRETER_VALUE);
+        }
     }
 }
