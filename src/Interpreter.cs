@@ -845,7 +845,7 @@ namespace TorviZa
                 }
                 else if (TD > maxTorque)
                 {
-                    str_MatchProcessText += "馬達最大轉矩Tmax:" + maxTorque + " < 行程減速最大扭矩:" + TA_str + "\n"; // less than
+                    str_MatchProcessText += "馬達最大轉矩Tmax:" + maxTorque + " < 行程減速最大扭矩:" + TD_str + "\n"; // less than
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
                 }
 

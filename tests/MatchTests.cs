@@ -57,12 +57,12 @@ namespace TorviZa.Tests
             Assert.DoesNotContain("series\t", output);
         }
 
-        // Matches a catalogue against JL 0.001, TL 1, mV 3000, tA 0.1, tD 0.1, tE 1, tP 2 on the TL branch.
+        // Matches a catalogue against JL 0.001, TL 1, mV, tA 0.1, tD 0.1, tE 1, tP 2 on the TL branch.
         private static
-        String match(String catalogue)
+        String match(String catalogue, String mV)
         {
             Interpreter interpreter = Start.script("", new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" },
-                new String[] { "0.001", "1", "3000", "0.1", "0.1", "1", "2" });
+                new String[] { "0.001", "1", mV, "0.1", "0.1", "1", "2" });
             Program.loadCatalogue(Start.write(catalogue));
             interpreter.match(new MotorSeries().parse());
             return GlobalVariable.INTERPRETER_VALUE_MATCHPROCESS;
@@ -75,7 +75,7 @@ namespace TorviZa.Tests
                 + "SDE RATED 100 0.001 1 30 5000 0.9 100 100\n"
                 + "SDP INERTIA 100 0.00005 10 30 5000 0.9 100 100\n"
                 + "SDH REGEN 100 0.001 10 30 5000 0.9 0 1\n"
-                + "SDA PASS 100 0.001 10 30 5000 0.9 100 100\n");
+                + "SDA PASS 100 0.001 10 30 5000 0.9 100 100\n", "3000");
 
             Assert.Contains("馬達最高轉速3000rpm < mV:3000rpm\nSPEED\n", report);
             Assert.Contains("馬達額定轉矩1 < TL:1\nRATED\n", report);
@@ -83,6 +83,11 @@ namespace TorviZa.Tests
             Assert.Contains("% > 100% =>須外接回升電阻\nREGEN\n", report);
             Assert.Contains("PASS OK\n", report);
             Assert.Equal(new String[] { "REGEN", "PASS" }, GlobalVariable.MATCH_RESULT[0]);
+
+            // Running backwards, the deceleration torque is the larger one: 1 + 6.282.
+            report = match("SDE A 100 0.001 10 7 5000 0.9 100 100\nSDP B 100 0.001 10 30 5000 0.9 100 100\n"
+                + "SDH C 100 0.001 10 30 5000 0.9 100 100\nSDA D 100 0.001 10 30 5000 0.9 100 100\n", "-3000");
+            Assert.Contains("馬達最大轉矩Tmax:7 < 行程減速最大扭矩:7.282\nA\n", report);
         }
 
         [Fact]
