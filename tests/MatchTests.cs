@@ -57,14 +57,20 @@ namespace TorviZa.Tests
             Assert.DoesNotContain("series\t", output);
         }
 
-        // Matches a catalogue against JL 0.001, TL 1, mV, tA 0.1, tD 0.1, tE 1, tP 2 on the TL branch.
+        // Loads a catalogue and the load JL 0.001, TL 1, mV, tA 0.1, tD 0.1, tE 1, tP 2 on the TL branch.
         private static
-        String match(String catalogue, String mV)
+        Interpreter loaded(String catalogue, String mV)
         {
             Interpreter interpreter = Start.script("", new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" },
                 new String[] { "0.001", "1", mV, "0.1", "0.1", "1", "2" });
             Program.loadCatalogue(Start.write(catalogue));
-            interpreter.match(new MotorSeries().parse());
+            return interpreter;
+        }
+
+        private static
+        String match(String catalogue, String mV)
+        {
+            loaded(catalogue, mV).match(new MotorSeries().parse());
             return GlobalVariable.INTERPRETER_VALUE_MATCHPROCESS;
         }
 
@@ -93,13 +99,11 @@ namespace TorviZa.Tests
         [Fact]
         public void CapacityCheckOfSeveralRangesAddsTheFirstModelOfEachRange()
         {
-            Interpreter interpreter = Start.script("", new String[] { "JL", "TL", "mV", "tA", "tD", "tE", "tP" },
-                new String[] { "0.001", "1", "3000", "0.1", "0.1", "1", "2" });
-            Program.loadCatalogue(Start.write("SDE A 100 0.001 10 30 5000 0.9 100 100\n"
+            Interpreter interpreter = loaded("SDE A 100 0.001 10 30 5000 0.9 100 100\n"
                 + "SDE B 100 0.001 10 30 5000 0.9 100 100\n"
                 + "SDP C 100 0.001 10 30 5000 0.9 100 100\n"
                 + "SDH D 100 0.001 10 30 5000 0.9 100 100\n"
-                + "SDA E 100 0.001 10 30 5000 0.9 100 100\n"));
+                + "SDA E 100 0.001 10 30 5000 0.9 100 100\n", "3000");
 
             interpreter.SetCapacityMatch(new MotorSeries().parse());
 
