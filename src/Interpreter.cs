@@ -16,15 +16,15 @@ namespace TorviZa
         public static int[] a = new int[20];
         int CarryResultPara2thisCount; //carry result parameter to this function count;
 
-        private List<string[]> MatchReslutTable = new List<string[]>();
+        private List<string[]> MatchResultTable = new List<string[]>();
 
         private Tree parseTree;
         List<String> jl = new List<String>();
-        List<String> tl = new List<String>();
+        List<String> tmax = new List<String>();
         List<String> trms = new List<String>();
         List<string> series = new List<string>();
         List<string> jl_jm = new List<string>(); //JL/JM
-        List<string> tmax_device_trms = new List<string>();  //Tmax_device/Ttype
+        List<string> tmax_device_ttype = new List<string>();  //Tmax_device/Ttype
         List<string> trms_ttype = new List<string>();   //Trms/Ttype
         List<string> pr_ptype = new List<string>(); //Pr/Prtype
         List<string> pr = new List<string>(); //Pr
@@ -46,12 +46,12 @@ namespace TorviZa
         /// <returns>執行結果</returns>
         public object run()
         {
-            int total_variable = GlobalVariable.CB_7DEVICE;
+            int device = GlobalVariable.CB_7DEVICE;
             // Loads the chosen device's parameter names and values into the symbol table before
             // the script runs. Script assignments can then overwrite them.
-            for (int k = 0; k < GlobalVariable.SYMBOL[total_variable].Length; k++) // load user input Parameters
+            for (int k = 0; k < GlobalVariable.SYMBOL[device].Length; k++) // load user input Parameters
             {
-                symbolTable[GlobalVariable.SYMBOL[total_variable][k]] = double.Parse(GlobalVariable.VALUE_AfterUnit[total_variable][k]);
+                symbolTable[GlobalVariable.SYMBOL[device][k]] = double.Parse(GlobalVariable.VALUE_AfterUnit[device][k]);
             }              
             return run(parseTree);
         }
@@ -96,20 +96,20 @@ namespace TorviZa
             GlobalVariable.INTERPRETER_VALUE_MATCHPROCESS = str_MatchProcessText;
             // The nine rows are added in a fixed order: series, JL, Tmax, Trms, JL/JM, Tmax/Ttype,
             // Trms/Ttype, Pr, Pr/Ptyp. Readers of MATCH_RESULT index them by position.
-            MatchReslutTable.Add(series.ToArray());
-            MatchReslutTable.Add(jl.ToArray());
-            MatchReslutTable.Add(tl.ToArray());
-            MatchReslutTable.Add(trms.ToArray());
-            MatchReslutTable.Add(jl_jm.ToArray());
-            MatchReslutTable.Add(tmax_device_trms.ToArray());
-            MatchReslutTable.Add(trms_ttype.ToArray());
-            MatchReslutTable.Add(pr.ToArray());
-            MatchReslutTable.Add(pr_ptype.ToArray());
-            GlobalVariable.MATCH_RESULT = MatchReslutTable.ToArray();
+            MatchResultTable.Add(series.ToArray());
+            MatchResultTable.Add(jl.ToArray());
+            MatchResultTable.Add(tmax.ToArray());
+            MatchResultTable.Add(trms.ToArray());
+            MatchResultTable.Add(jl_jm.ToArray());
+            MatchResultTable.Add(tmax_device_ttype.ToArray());
+            MatchResultTable.Add(trms_ttype.ToArray());
+            MatchResultTable.Add(pr.ToArray());
+            MatchResultTable.Add(pr_ptype.ToArray());
+            GlobalVariable.MATCH_RESULT = MatchResultTable.ToArray();
 
             // After this the lists are null, so one instance handles a single matching pass. A
             // second call throws on the first list access.
-            jl = null; tl = null; trms = null; series = null; jl_jm = null; tmax_device_trms = null; trms_ttype = null;
+            jl = null; tmax = null; trms = null; series = null; jl_jm = null; tmax_device_ttype = null; trms_ttype = null;
             return null;
         }
 
@@ -160,7 +160,7 @@ namespace TorviZa
                         double TUP = (double)symbolTable["TUP"];
                         double TDN1 = (double)symbolTable["TDN1"];
                         double ratedTorque = double.Parse(seriesTree1.ratedTorque);
-                        double Ji = (double)symbolTable["JL"];
+                        double JL = (double)symbolTable["JL"];
                         double inertia = double.Parse(seriesTree1.inertia);
                         double η = (double)symbolTable["η"];
                         double TDN = 0;
@@ -208,15 +208,15 @@ namespace TorviZa
                        
                         // The inertia ratio must be strictly below 20. Exactly 20 is written as ">
                         // 20".
-                        if (Ji / inertia < 20)
+                        if (JL / inertia < 20)
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                  " < 20(倍)\n";
 
                         }
                         else
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                  " > 20(倍)\n";
                         }
 
@@ -228,10 +228,10 @@ namespace TorviZa
                         // Torque = 0.1047 × (motor inertia + JL) × mV / ramp time + steady torque.
                         // For example, inertia 0.0001, JL 0.0004, mV 3000, tA 0.1 and TUP 0.5 give
                         // 1.5705 + 0.5 = 2.0705. Here JL enters unscaled by η.
-                        double TAU = 0.1047 * (inertia + Ji) * mV1 / tA + TUP;
-                        double TAD = -0.1047 * (inertia + Ji) * mV1 / tD + TUP;
-                        double TDU = 0.1047 * (inertia + Ji) * mV1 / tA + TDN;
-                        double TDD = -0.1047 * (inertia + Ji) * mV1 / tD + TDN;
+                        double TAU = 0.1047 * (inertia + JL) * mV1 / tA + TUP;
+                        double TAD = -0.1047 * (inertia + JL) * mV1 / tD + TUP;
+                        double TDU = 0.1047 * (inertia + JL) * mV1 / tA + TDN;
+                        double TDD = -0.1047 * (inertia + JL) * mV1 / tD + TDN;
                         string TAU_str = TAU.ToString();
                         if (TAU > 0.0001 || TAU < -0.0001 || TAU == 0)
                             TAU_str = TAU.ToString("0.####");
@@ -350,7 +350,7 @@ namespace TorviZa
                             str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
                         }
                         //---------- Pr 回生 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && Ji / inertia < 20 &&
+                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && JL / inertia < 20 &&
                             GlobalVariable.Is_TL_Over == false && GlobalVariable.Is_Tmax_Over == false
                             && T1 < 0.85)
                         {
@@ -401,7 +401,7 @@ namespace TorviZa
 
                         double TL = (double)symbolTable["TL"];
                         double ratedTorque = double.Parse(seriesTree1.ratedTorque);
-                        double Ji = (double)symbolTable["JL"];
+                        double JL = (double)symbolTable["JL"];
                         double inertia = double.Parse(seriesTree1.inertia);
 
                           string TL_str = TL.ToString();
@@ -423,23 +423,23 @@ namespace TorviZa
                      
 
 
-                        if (Ji / inertia < 20)
+                        if (JL / inertia < 20)
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                 " < 20(倍)\n";
 
                         }
                         else
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                  " > 20(倍)\n";
                         }
 
                         double mV1 = (double)symbolTable["mV"];
                         double tA = (double)symbolTable["tA"];
                         double maxTorque = double.Parse(seriesTree1.maxTorque);
-                        double TA = 0.1047 * (inertia + Ji) * mV1 / tA + TL;
-                        double TD = -0.1047 * (inertia + Ji) * mV1 / tA + TL;
+                        double TA = 0.1047 * (inertia + JL) * mV1 / tA + TL;
+                        double TD = -0.1047 * (inertia + JL) * mV1 / tA + TL;
 
                         string TA_str = TA.ToString();
                         if (TA > 0.0001 || TA < -0.0001 || TA == 0)
@@ -530,7 +530,7 @@ namespace TorviZa
                         }
 
 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && Ji / inertia < 20 &&
+                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && JL / inertia < 20 &&
                             ratedTorque > TL && TA < maxTorque && TD < maxTorque && T1 < 0.85)
                         {
                             str_MatchProcessText += seriesTree1.series + " OK\n";                          
@@ -550,18 +550,18 @@ namespace TorviZa
             }//STEP-SRV
 
             GlobalVariable.INTERPRETER_VALUE_MATCHPROCESS = str_MatchProcessText;
-            MatchReslutTable.Add(series.ToArray());
-            MatchReslutTable.Add(jl.ToArray());
-            MatchReslutTable.Add(tl.ToArray());
-            MatchReslutTable.Add(trms.ToArray());
-            MatchReslutTable.Add(jl_jm.ToArray());
-            MatchReslutTable.Add(tmax_device_trms.ToArray());
-            MatchReslutTable.Add(trms_ttype.ToArray());
-            MatchReslutTable.Add(pr.ToArray());
-            MatchReslutTable.Add(pr_ptype.ToArray());
-            GlobalVariable.MATCH_RESULT = MatchReslutTable.ToArray();
+            MatchResultTable.Add(series.ToArray());
+            MatchResultTable.Add(jl.ToArray());
+            MatchResultTable.Add(tmax.ToArray());
+            MatchResultTable.Add(trms.ToArray());
+            MatchResultTable.Add(jl_jm.ToArray());
+            MatchResultTable.Add(tmax_device_ttype.ToArray());
+            MatchResultTable.Add(trms_ttype.ToArray());
+            MatchResultTable.Add(pr.ToArray());
+            MatchResultTable.Add(pr_ptype.ToArray());
+            GlobalVariable.MATCH_RESULT = MatchResultTable.ToArray();
 
-            jl = null; tl = null; trms = null; series = null; jl_jm = null; tmax_device_trms = null; trms_ttype = null;
+            jl = null; tmax = null; trms = null; series = null; jl_jm = null; tmax_device_ttype = null; trms_ttype = null;
 
             return null;
         }
@@ -573,7 +573,7 @@ namespace TorviZa
                 double TUP = (double)symbolTable["TUP"];
                 double TDN1 = (double)symbolTable["TDN1"];
                 double ratedTorque = double.Parse(seriesTree1.ratedTorque);
-                double Ji = (double)symbolTable["JL"];
+                double JL = (double)symbolTable["JL"];
                 double η = (double)symbolTable["η"];
                 double inertia = double.Parse(seriesTree1.inertia);
                 double TDN = 0;
@@ -600,16 +600,16 @@ namespace TorviZa
                     if (ratedTorque > TDN)
                     {
                         str_MatchProcessText += "馬達額定轉矩" + ratedTorque + " > TDN:" + TDN_str + "\n"; // greater than
-                        if (Ji / inertia < 20)
+                        if (JL / inertia < 20)
                         {
-                            str_MatchProcessText +=  "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText +=  "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                 " < 20(倍)\n";
                             match_TA(seriesTree1);
 
                         }
                         else
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                 " > 20(倍)\n";
                             str_MatchProcessText += seriesTree1.series + "\n"; //failed
                         }
@@ -633,7 +633,7 @@ namespace TorviZa
                     GlobalVariable.WhenNoMatchNumber = 2; return;
                 }
 
-                if (Ji / 0.01216 >= 20)
+                if (JL / 0.01216 >= 20)
                 {
                     GlobalVariable.WhenNoMatchNumber = 3; return;
                 }
@@ -643,7 +643,7 @@ namespace TorviZa
             {
                 double TL = (double)symbolTable["TL"];
                 double ratedTorque = double.Parse(seriesTree1.ratedTorque);
-                double Ji = (double)symbolTable["JL"];
+                double JL = (double)symbolTable["JL"];
                 double inertia = double.Parse(seriesTree1.inertia);
 
                 string TL_str = TL.ToString();
@@ -656,16 +656,16 @@ namespace TorviZa
                 {
                     str_MatchProcessText += "馬達額定轉矩" + ratedTorque + " > TL:" + TL_str + "\n"; // greater than
 
-                        if (Ji / inertia < 20)
+                        if (JL / inertia < 20)
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                 " < 20(倍)\n";
                             match_TA(seriesTree1);
 
                         }
                         else
                         {
-                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (Ji / inertia).ToString("#0.0") +
+                            str_MatchProcessText += "馬達慣量比=JL/JM=" + (JL / inertia).ToString("#0.0") +
                                 " > 20(倍)\n";
                             str_MatchProcessText += seriesTree1.series + "\n"; //failed
                         }
@@ -683,7 +683,7 @@ namespace TorviZa
                     GlobalVariable.WhenNoMatchNumber = 2; return;
                 }
 
-                if (Ji / 0.01216 >= 20)
+                if (JL / 0.01216 >= 20)
                 {
                     GlobalVariable.WhenNoMatchNumber = 3; return;
                 }
@@ -719,7 +719,7 @@ namespace TorviZa
             if (GlobalVariable.CB_7DEVICE == 1 || GlobalVariable.CB_7DEVICE == 8)//SERVO
             {
                 double inertia = double.Parse(seriesTree1.inertia);
-                double Ji = (double)symbolTable["JL"];
+                double JL = (double)symbolTable["JL"];
                 double mV = (double)symbolTable["mV"];
                 double tA = (double)symbolTable["tA"];
                 double tD = (double)symbolTable["tD"];
@@ -730,10 +730,10 @@ namespace TorviZa
 
                 // In this chain the load inertia is divided by η for acceleration and multiplied
                 // by η for deceleration.
-                double TAU = 0.1047 * (inertia + Ji / η) * mV / tA + TUP;
-                double TAD = -0.1047 * (inertia + Ji * η) * mV / tD + TUP;
-                double TDU = 0.1047 * (inertia + Ji / η) * mV / tA + TDN;
-                double TDD = -0.1047 * (inertia + Ji * η) * mV / tD + TDN;
+                double TAU = 0.1047 * (inertia + JL / η) * mV / tA + TUP;
+                double TAD = -0.1047 * (inertia + JL * η) * mV / tD + TUP;
+                double TDU = 0.1047 * (inertia + JL / η) * mV / tA + TDN;
+                double TDD = -0.1047 * (inertia + JL * η) * mV / tD + TDN;
                 string TAU_str = TAU.ToString();
                 if (TAU > 0.0001 || TAU < -0.0001 || TAU == 0)
                     TAU_str = TAU.ToString("0.####");
@@ -797,15 +797,15 @@ namespace TorviZa
             else //StepSrv
             {
                 double inertia = double.Parse(seriesTree1.inertia);
-                double Ji = (double)symbolTable["JL"];
+                double JL = (double)symbolTable["JL"];
                 double mV = (double)symbolTable["mV"];
                 double tA = (double)symbolTable["tA"];
                 double TL = (double)symbolTable["TL"];
                 double maxTorque = double.Parse(seriesTree1.maxTorque);
 
                 // Both TA and TD use tA as the ramp time.
-                double TA = 0.1047 * (inertia + Ji) * mV / tA + TL;
-                double TD = -0.1047 * (inertia + Ji) * mV / tA + TL;
+                double TA = 0.1047 * (inertia + JL) * mV / tA + TL;
+                double TD = -0.1047 * (inertia + JL) * mV / tA + TL;
                 string TA_str = TA.ToString();
                 if (TA > 0.0001 || TA < -0.0001 || TA == 0)
                     TA_str = TA.ToString("0.####");
@@ -1093,7 +1093,7 @@ namespace TorviZa
             // These keys hold the values last stored for the model being checked. Each must
             // already be a boxed double, so this runs only after the Tmax, Trms and regenerative
             // steps have stored them.
-            double Ji = (double)symbolTable["JL"];
+            double JL = (double)symbolTable["JL"];
             double Tmax = (double)symbolTable["Tmax_device"];
             double Trms = (double)symbolTable["Trms"];
             double Pr = (double)symbolTable["Pr"];
@@ -1106,7 +1106,7 @@ namespace TorviZa
             double ratedTorque = double.Parse(seriesTree1.ratedTorque);
             double Ptyp = double.Parse(seriesTree1.Ptyp);
 
-            double Ji_JM = Ji / inertia;
+            double JL_JM = JL / inertia;
             // Ratios are stored as percentages with one decimal. For example, Tmax 2.5 with
             // ratedTorque 1.27 gives "196.9".
             double Tmax_device_Ttype = Tmax / ratedTorque * 100;
@@ -1116,12 +1116,12 @@ namespace TorviZa
 
             series.Add(seriesTree1_seriesStr.ToString());
             // JL is shown multiplied by 10000. For example, 0.00025 becomes "2.5000".
-            jl.Add((Ji*10000).ToString("#0.0000"));
-            tl.Add(Tmax.ToString("#0.0000"));
+            jl.Add((JL*10000).ToString("#0.0000"));
+            tmax.Add(Tmax.ToString("#0.0000"));
             trms.Add(Trms.ToString("#0.0000"));
             pr.Add(Pr.ToString("#0.0000"));
-            jl_jm.Add(Ji_JM.ToString("#0.0"));
-            tmax_device_trms.Add(Tmax_device_Ttype.ToString("#0.0"));
+            jl_jm.Add(JL_JM.ToString("#0.0"));
+            tmax_device_ttype.Add(Tmax_device_Ttype.ToString("#0.0"));
             trms_ttype.Add(Trms_Ttype.ToString("#0.0"));
             pr_ptype.Add(Pr_Prtyp.ToString("#0.0"));
 
