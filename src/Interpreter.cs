@@ -14,7 +14,7 @@ namespace TorviZa
     public class Interpreter
     {
         public static int[] a = new int[20];
-        int CarryResultPara2thisCount; //carry result parameter to this function count;
+        int CarryResultToTableCount; // models of the current group added to the result table
 
         private List<string[]> MatchResultTable = new List<string[]>();
 
@@ -68,7 +68,7 @@ namespace TorviZa
                 {
                 // Reset per group, so each group adds at most one table row. The row comes from
                 // the first of its models that reaches the regenerative check.
-                CarryResultPara2thisCount = 0;
+                CarryResultToTableCount = 0;
                 foreach (SeriesTree seriesTree1 in s_tree1.childs)
                 {
                     // The motor's top speed must be strictly greater than mV, so an equal value
@@ -128,7 +128,7 @@ namespace TorviZa
             {
                 foreach (SeriesTree s_tree1 in SeriesTree.childs)
                 {
-                    CarryResultPara2thisCount = 0;
+                    CarryResultToTableCount = 0;
                     foreach (SeriesTree seriesTree1 in s_tree1.childs)
                     {
                         str_MatchProcessText += "--------------------------------------------------------\n";
@@ -361,10 +361,10 @@ namespace TorviZa
 
                         // The counter is reset per group, so each group adds one row to the table:
                         // its first model.
-                        if (CarryResultPara2thisCount <= 0)
+                        if (CarryResultToTableCount <= 0)
                         {
-                            CarryResultPara2this(seriesTree1);
-                            CarryResultPara2thisCount++; //Carry this series result only once.
+                            CarryResultToTable(seriesTree1);
+                            CarryResultToTableCount++; //Carry this series result only once.
                         }
 
                     } //end of foreach(SeriesTree seriesTree1 in s_tree1.childs)
@@ -374,7 +374,7 @@ namespace TorviZa
             {
                 foreach (SeriesTree s_tree1 in SeriesTree.childs)
                 {
-                    CarryResultPara2thisCount = 0;
+                    CarryResultToTableCount = 0;
                     foreach (SeriesTree seriesTree1 in s_tree1.childs)
                     {
                         str_MatchProcessText += "--------------------------------------------------------\n";
@@ -538,10 +538,10 @@ namespace TorviZa
                         else
                             str_MatchProcessText += seriesTree1.series + "\n";
 
-                        if (CarryResultPara2thisCount <= 0)
+                        if (CarryResultToTableCount <= 0)
                         {
-                            CarryResultPara2this(seriesTree1);
-                            CarryResultPara2thisCount++; //Carry this series result only once.
+                            CarryResultToTable(seriesTree1);
+                            CarryResultToTableCount++; //Carry this series result only once.
                         }
 
                     } //end of foreach(SeriesTree seriesTree1 in s_tree1.childs)
@@ -1003,10 +1003,10 @@ namespace TorviZa
                     // passes every check gets the row if it is the first in its group.
                     str_MatchProcessText += seriesTree1.series + " OK\n";
 
-                    if (CarryResultPara2thisCount <= 0)
+                    if (CarryResultToTableCount <= 0)
                     {
-                        CarryResultPara2this(seriesTree1);
-                        CarryResultPara2thisCount++; //Carry this series result only once.
+                        CarryResultToTable(seriesTree1);
+                        CarryResultToTableCount++; //Carry this series result only once.
                     }
                     
                 }
@@ -1018,10 +1018,10 @@ namespace TorviZa
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
                     // A model that fails only here still adds its row when it is the first in its
                     // group to get this far.
-                    if (CarryResultPara2thisCount <= 0)
+                    if (CarryResultToTableCount <= 0)
                     {
-                        CarryResultPara2this(seriesTree1);
-                        CarryResultPara2thisCount++; //Carry this series result only once.
+                        CarryResultToTable(seriesTree1);
+                        CarryResultToTableCount++; //Carry this series result only once.
                     }
                     return;
                 }
@@ -1063,10 +1063,10 @@ namespace TorviZa
 
                     str_MatchProcessText += seriesTree1.series + " OK\n";
 
-                    if (CarryResultPara2thisCount <= 0)
+                    if (CarryResultToTableCount <= 0)
                     {
-                        CarryResultPara2this(seriesTree1);
-                        CarryResultPara2thisCount++; //Carry this series result only once.
+                        CarryResultToTable(seriesTree1);
+                        CarryResultToTableCount++; //Carry this series result only once.
                     }
 
                 }
@@ -1075,10 +1075,10 @@ namespace TorviZa
                     str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
 
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
-                    if (CarryResultPara2thisCount <= 0)
+                    if (CarryResultToTableCount <= 0)
                     {
-                        CarryResultPara2this(seriesTree1);
-                        CarryResultPara2thisCount++; //Carry this series result only once.
+                        CarryResultToTable(seriesTree1);
+                        CarryResultToTableCount++; //Carry this series result only once.
                     }
 
                     
@@ -1088,7 +1088,7 @@ namespace TorviZa
             }//STEP-SRV
         }
 
-        private void CarryResultPara2this(SeriesTree seriesTree1) //carry result to this function.
+        private void CarryResultToTable(SeriesTree seriesTree1)
         {
             // These keys hold the values last stored for the model being checked. Each must
             // already be a boxed double, so this runs only after the Tmax, Trms and regenerative
