@@ -143,7 +143,7 @@ namespace TorviZa
                         else
                             mV_str = mV.ToString("0.###E+0");
 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]))
+                        if (double.Parse(seriesTree1.maxSpeed) > mV)
                         {
                             str_MatchProcessText += "馬達最高轉速" + double.Parse(seriesTree1.maxSpeed) +
                                 "rpm > mV:" + mV_str + "rpm\n"; // greater than
@@ -221,17 +221,16 @@ namespace TorviZa
                         }
 
                         //---------------------------
-                        double mV1 = (double)symbolTable["mV"];
                         double tA = (double)symbolTable["tA"];
                         double tD = (double)symbolTable["tD"];
                         double maxTorque = double.Parse(seriesTree1.maxTorque);
                         // Torque = 0.1047 × (motor inertia + JL) × mV / ramp time + steady torque.
                         // For example, inertia 0.0001, JL 0.0004, mV 3000, tA 0.1 and TUP 0.5 give
                         // 1.5705 + 0.5 = 2.0705. Here JL enters unscaled by η.
-                        double TAU = 0.1047 * (inertia + JL) * mV1 / tA + TUP;
-                        double TAD = -0.1047 * (inertia + JL) * mV1 / tD + TUP;
-                        double TDU = 0.1047 * (inertia + JL) * mV1 / tA + TDN;
-                        double TDD = -0.1047 * (inertia + JL) * mV1 / tD + TDN;
+                        double TAU = 0.1047 * (inertia + JL) * mV / tA + TUP;
+                        double TAD = -0.1047 * (inertia + JL) * mV / tD + TUP;
+                        double TDU = 0.1047 * (inertia + JL) * mV / tA + TDN;
+                        double TDD = -0.1047 * (inertia + JL) * mV / tD + TDN;
                         string TAU_str = TAU.ToString();
                         if (TAU > 0.0001 || TAU < -0.0001 || TAU == 0)
                             TAU_str = TAU.ToString("0.####");
@@ -257,16 +256,7 @@ namespace TorviZa
                         symbolTable["TMDU"] = TDU;
                         symbolTable["TMDD"] = TDD;
 
-                        double[] locArray = new double[]
-                                    {
-                                             TAU,
-                                             TAD,
-                                             TDU,
-                                             TDD,
-
-                                    };
-                        double A = Max(locArray);
-                        symbolTable["Tmax_device"] = Math.Abs(A);
+                        symbolTable["Tmax_device"] = Math.Abs(Max(TAU, TAD, TDU, TDD));
                         //------Tmax_device test
                         if (Math.Abs(TAU) < maxTorque && Math.Abs(TAD) < maxTorque && Math.Abs(TDU) < maxTorque && Math.Abs(TDD) < maxTorque)
                         {
@@ -305,11 +295,11 @@ namespace TorviZa
                         // sqrt(0.575) = 0.758, which is 75.8% of a rated torque of 1.
                         if (T1 < 0.85)
                         {
-                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% < 85%\n"; // less than           
+                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% < 85%\n"; // less than           
                         }
                         else
                         {
-                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% > 85%\n"; // greater than                    
+                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% > 85%\n"; // greater than                    
                         }
 
                         //------End of Trms test
@@ -318,12 +308,12 @@ namespace TorviZa
                         double etam = double.Parse(seriesTree1.etam);
                         double Ec = double.Parse(seriesTree1.Ec);
                         double Ptyp = double.Parse(seriesTree1.Ptyp);
-                        double PA = 0.1047 * mV1 / 2 * TAU * tA;
-                        double PD = 0.1047 * mV1 / 2 * TAD * tD;
-                        double PE = 0.1047 * mV1 * TUP * tE;
-                        double PB = 0.1047 * mV1 / 2 * TDU * tA;
-                        double PC = 0.1047 * mV1 / 2 * TDD * tD;
-                        double PF = 0.1047 * mV1 * TDN * tE;
+                        double PA = 0.1047 * mV / 2 * TAU * tA;
+                        double PD = 0.1047 * mV / 2 * TAD * tD;
+                        double PE = 0.1047 * mV * TUP * tE;
+                        double PB = 0.1047 * mV / 2 * TDU * tA;
+                        double PC = 0.1047 * mV / 2 * TDD * tD;
+                        double PF = 0.1047 * mV * TDN * tE;
                         // Only negative phase energies are added up, so P1 is zero or below and Pt
                         // is the regenerated energy. For example, PD = 0.1047 × 3000 / 2 × (-1) ×
                         // 0.1 = -15.705, so Pt is 15.705.
@@ -343,14 +333,14 @@ namespace TorviZa
                         symbolTable["Pr"] = Pr;
                         if (PRT < 1)
                         {
-                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% < 100%\n"; // less than
+                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% < 100%\n"; // less than
                         }
                         else
                         {
-                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
+                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
                         }
                         //---------- Pr 回生 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && JL / inertia < 20 &&
+                        if (double.Parse(seriesTree1.maxSpeed) > mV && JL / inertia < 20 &&
                             GlobalVariable.Is_TL_Over == false && GlobalVariable.Is_Tmax_Over == false
                             && T1 < 0.85)
                         {
@@ -386,7 +376,7 @@ namespace TorviZa
                         else
                             mV_str = mV.ToString("0.###E+0");
 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]))
+                        if (double.Parse(seriesTree1.maxSpeed) > mV)
                         {
                             str_MatchProcessText += "馬達最高轉速" + double.Parse(seriesTree1.maxSpeed) +
                                 "rpm > mV:" + mV_str + "rpm\n"; // greater than
@@ -435,11 +425,10 @@ namespace TorviZa
                                  " > 20(倍)\n";
                         }
 
-                        double mV1 = (double)symbolTable["mV"];
                         double tA = (double)symbolTable["tA"];
                         double maxTorque = double.Parse(seriesTree1.maxTorque);
-                        double TA = 0.1047 * (inertia + JL) * mV1 / tA + TL;
-                        double TD = -0.1047 * (inertia + JL) * mV1 / tA + TL;
+                        double TA = 0.1047 * (inertia + JL) * mV / tA + TL;
+                        double TD = -0.1047 * (inertia + JL) * mV / tA + TL;
 
                         string TA_str = TA.ToString();
                         if (TA > 0.0001 || TA < -0.0001 || TA == 0)
@@ -455,13 +444,7 @@ namespace TorviZa
                         symbolTable["TA"] = TA;
                         symbolTable["TD"] = TD;
 
-                        double[] locArray = new double[]
-                                    {
-                                             TA,
-                                             TD
-                                    };
-                        double A = Max(locArray);
-                        symbolTable["Tmax_device"] = Math.Abs(A);
+                        symbolTable["Tmax_device"] = Math.Abs(Max(TA, TD));
            
 
                         if (TA < maxTorque)
@@ -497,19 +480,19 @@ namespace TorviZa
 
                         if (T1 < 0.85)
                         {
-                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% < 85%\n"; // less than           
+                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% < 85%\n"; // less than           
                         }
                         else
                         {
-                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% > 85%\n"; // greater than        
+                            str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% > 85%\n"; // greater than        
                         }
 
                         double etam = double.Parse(seriesTree1.etam);
                         double Ec = double.Parse(seriesTree1.Ec);
                         double Ptyp = double.Parse(seriesTree1.Ptyp);
-                        double PA = 0.1047 * mV1 / 2 * TA * tA;
-                        double PD = 0.1047 * mV1 / 2 * TD * tD;
-                        double PE = 0.1047 * mV1 * TL * tE;
+                        double PA = 0.1047 * mV / 2 * TA * tA;
+                        double PD = 0.1047 * mV / 2 * TD * tD;
+                        double PE = 0.1047 * mV * TL * tE;
 
                         double P1 = 0;
                         if (PA < 0) P1 = P1 + PA;
@@ -522,15 +505,15 @@ namespace TorviZa
                         symbolTable["Pr"] = Pr;
                         if (PRT < 1)
                         {
-                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% < 100%\n"; // less than
+                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% < 100%\n"; // less than
                         }
                         else
                         {
-                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
+                            str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
                         }
 
 
-                        if (double.Parse(seriesTree1.maxSpeed) > ((double)symbolTable["mV"]) && JL / inertia < 20 &&
+                        if (double.Parse(seriesTree1.maxSpeed) > mV && JL / inertia < 20 &&
                             ratedTorque > TL && TA < maxTorque && TD < maxTorque && T1 < 0.85)
                         {
                             str_MatchProcessText += seriesTree1.series + " OK\n";                          
@@ -761,15 +744,7 @@ namespace TorviZa
                 symbolTable["TMDU"] = TDU;
                 symbolTable["TMDD"] = TDD;
 
-                double[] locArray = new double[]
-                                    {
-                                             TAU,
-                                             TAD,
-                                             TDU,
-                                             TDD,
-                                    };
-                double A = Max(locArray);
-                symbolTable["Tmax_device"] = Math.Abs(A);
+                symbolTable["Tmax_device"] = Math.Abs(Max(TAU, TAD, TDU, TDD));
 
                 // All four absolute torques must be strictly below the motor's peak torque.
                 if (Math.Abs(TAU) < maxTorque && Math.Abs(TAD) < maxTorque && Math.Abs(TDU) < maxTorque && Math.Abs(TDD) < maxTorque)
@@ -819,13 +794,7 @@ namespace TorviZa
                 symbolTable["TA"] = TA;
                 symbolTable["TD"] = TD;
 
-                double[] locArray = new double[]
-                                    {
-                                             TA,
-                                             TD,
-                                    };
-                double A = Max(locArray);
-                symbolTable["Tmax_device"] = Math.Abs(A);
+                symbolTable["Tmax_device"] = Math.Abs(Max(TA, TD));
 
                 // TA and TD are compared with their sign, so a negative TD always passes this
                 // check.
@@ -887,12 +856,12 @@ namespace TorviZa
                 double T1 = Trms / ratedTorque;
                 if (T1 < 0.85)
                 {
-                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% < 85%\n"; // less than
+                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% < 85%\n"; // less than
                     match_regenerative(seriesTree1);
                 }
                 else
                 {
-                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("#0.0") + "% > 85%\n"; // greater than
+                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("#0.0") + "% > 85%\n"; // greater than
 
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
                 }
@@ -927,12 +896,12 @@ namespace TorviZa
 
                 if (T1 < 0.85)
                 {
-                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("0.0") + "% < 85%\n"; // less than
+                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("0.0") + "% < 85%\n"; // less than
                     match_regenerative(seriesTree1);
                 }
                 else
                 {
-                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (((double)T1) * 100).ToString("0.0") + "% > 85%\n"; // greater than
+                    str_MatchProcessText += "實效負荷率=Trms/Ttype=" + (T1 * 100).ToString("0.0") + "% > 85%\n"; // greater than
 
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
                 }
@@ -996,7 +965,7 @@ namespace TorviZa
                 symbolTable["Pr"] = Pr;
                 if (PRT < 1)
                 {
-                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% < 100%\n"; // less than
+                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% < 100%\n"; // less than
 
 
                     // Only this path writes " OK" after the name in the match chain. A model that
@@ -1012,7 +981,7 @@ namespace TorviZa
                 }
                 else
                 {
-                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
+                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
 
 
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
@@ -1059,7 +1028,7 @@ namespace TorviZa
                 symbolTable["Pr"] = Pr;
                 if (PRT < 1)
                 {
-                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% < 100%\n"; // less than
+                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% < 100%\n"; // less than
 
                     str_MatchProcessText += seriesTree1.series + " OK\n";
 
@@ -1072,7 +1041,7 @@ namespace TorviZa
                 }
                 else
                 {
-                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (((double)PRT) * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
+                    str_MatchProcessText += "回生負荷率=Pr/Ptyp=" + (PRT * 100).ToString("#0.0") + "% > 100% =>須外接回升電阻\n"; // greater than
 
                     str_MatchProcessText += seriesTree1.series + "\n"; //failed
                     if (CarryResultToTableCount <= 0)
@@ -1098,7 +1067,6 @@ namespace TorviZa
             double Trms = (double)symbolTable["Trms"];
             double Pr = (double)symbolTable["Pr"];
 
-            String seriesTree1_seriesStr = seriesTree1.series.ToString();
             //-----------------
             
             double inertia = double.Parse(seriesTree1.inertia);
@@ -1114,7 +1082,7 @@ namespace TorviZa
             double Pr_Prtyp = Pr / Ptyp * 100;
 
 
-            series.Add(seriesTree1_seriesStr.ToString());
+            series.Add(seriesTree1.series);
             // JL is shown multiplied by 10000. For example, 0.00025 becomes "2.5000".
             jl.Add((JL*10000).ToString("#0.0000"));
             tmax.Add(Tmax.ToString("#0.0000"));
@@ -1162,22 +1130,17 @@ namespace TorviZa
                     // see it even if formatting below throws.
                     symbolTable[str] = o;
                     
-                    Tree childs = node.childs[2];
-
                     // The right-hand side text is rebuilt from the child token values. Children
                     // with no value are expanded recursively.
-                    foreach (Tree child in childs.childs)
+                    foreach (Tree child in t.childs)
                     {
-                        Object onj = null;
                         if (child.value == null)
                         {
-                            StringBuilder getMultiValue = ForeachChildsToShowFunction(child);
-                            show.Append(getMultiValue);
+                            show.Append(ForeachChildsToShowFunction(child));
                         }
                         else
                         {
-                            onj = child.value;
-                            show.Append(onj);
+                            show.Append(child.value);
                         }
                     }
                     // The assigned expression must yield a double. A string or bool result throws
@@ -1223,11 +1186,8 @@ namespace TorviZa
             }         
             else if (node.type.Equals("First"))
             {
-                Tree t = node.childs[0];
-                object o = run(t);
                 // The child must evaluate to a double, or the cast throws.
-                double d = (double)o;
-                return d;
+                return (double)run(node.childs[0]);
             }
             else if (node.type.Equals("EXP") || node.type.Equals("BEXP"))
             {
@@ -1334,7 +1294,7 @@ namespace TorviZa
                     else if (op.Equals(">")) return d2 > o2;
                     else if (op.Equals(">=")) return d2 >= o2;
                     else if (op.Equals("==")) return d2 == o2;
-                    else if (op.Equals("!=")) return (d2 != o2) == true;
+                    else if (op.Equals("!=")) return d2 != o2;
                     else
                         Error.error("OP2 : " + op + " is not a valid operator !");
                 }
@@ -1388,21 +1348,17 @@ namespace TorviZa
         {
             StringBuilder show = new StringBuilder();
 
-            Tree childs = tree.childs[0];
             // Only the first grandchild's children are walked. Nested value-less nodes recurse in
             // the same way.
-            foreach (Tree child in childs.childs)
+            foreach (Tree child in tree.childs[0].childs)
             {
-                Object onj = null;
                 if (child.value == null)
                 {
-                    StringBuilder getMultiValue = ForeachChildsToShowFunction(child);
-                    show.Append(getMultiValue);
+                    show.Append(ForeachChildsToShowFunction(child));
                 }
                 else
                 {
-                    onj = child.value;
-                    show.Append(onj);
+                    show.Append(child.value);
                 }
             }
             return show;

@@ -15,12 +15,10 @@ namespace TorviZa
         {
             List<String> outs = new List<String>();
             Match match = Regex.Match(text, pattern);
-            int count = 0;
             while (match.Success)
             {
                 outs.Add(match.Groups[groupId].Value);
                 match = match.NextMatch();
-                count++;
             }
             return outs;
         }
